@@ -295,4 +295,36 @@ namespace Veltelio.Postprocessor.Dom.Optfile
 
     ICannedCyclesRO m_drilling;
   }
+
+  /// <summary>
+  /// A read-only COM view of the supported canned cycles; every member reads through to the wrapped
+  /// collection.
+  /// </summary>
+  [ComVisible(true)]
+  [ClassInterface(ClassInterfaceType.None)]
+  [ComDefaultInterface(typeof(ISupportedCyclesCollectionRO))]
+  [Guid("5E0B8C64-2F4D-4D6A-9C1E-7B3A8F2D6E91")]
+  public class domSupportedCyclesCollectionComWrapper : ISupportedCyclesCollectionRO
+  {
+    #region ISupportedCyclesCollectionRO members
+
+    public int Count
+    {
+      get { return m_supported.Count; }
+    }
+
+    public bool Contains(string a_sName)
+    {
+      return m_supported.Contains(a_sName);
+    }
+
+    #endregion ISupportedCyclesCollectionRO members
+
+    public domSupportedCyclesCollectionComWrapper(ISupportedCyclesCollectionRO a_supported)
+    {
+      m_supported = a_supported;
+    }
+
+    ISupportedCyclesCollectionRO m_supported;
+  }
 }

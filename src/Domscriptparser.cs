@@ -34,7 +34,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       if (m_language == eLanguage.JavaScript)
       {
         // Line comments run to the end of the line; a "//" inside a string literal is removed too.
-        a_text = Regex.Replace(a_text, @"//[^\r^\n]*", string.Empty, RegexOptions.CultureInvariant);
+        a_text = Regex.Replace(a_text, @"//[^\r\n]*", string.Empty, RegexOptions.CultureInvariant);
 
         int iLenBefore;
         do

@@ -15,7 +15,7 @@ namespace Veltelio.Postprocessor.Dom.Optfile
         return false;
       }
       // Only the initial value is added to the base comparison.
-      return m_InitialValue == a_other.InitialValue;
+      return object.Equals(m_InitialValue, a_other.InitialValue);
     }
 
     public override void Accept(IOptfileVisitor a_visitor)
