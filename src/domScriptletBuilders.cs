@@ -70,17 +70,17 @@ namespace Veltelio.Postprocessor.Dom.Optfile
       string sParams = string.IsNullOrEmpty(a_sId) ? "()" : "(\"%br(" + a_sId + ")%\")";
       if (a_bStandard)
       {
-        Append("res += StandardResponse" + sParams + ";");
+        Append("res += StandardResponse{0};", sParams);
       }
       else
       {
-        Append("res += AdvancedResponse" + sParams + ";");
+        Append("res += AdvancedResponse{0};", sParams);
       }
     }
 
     public void AppendCall(string a_sCall)
     {
-      Append("res += " + a_sCall + ";");
+      Append("res += {0};", a_sCall);
     }
 
     public void OpenIf(string a_sCondition)

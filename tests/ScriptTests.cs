@@ -71,6 +71,7 @@ namespace Veltelio.Postprocessor.Dom.Tests
       a_builder.OpenElseIf(a_builder.GetBinaryExpression("x", "!=", "2"));
       a_builder.AppendResponse("", false);
       a_builder.OpenElse();
+      a_builder.AppendCall("Go({ a: 1 })");
       a_builder.Exit("x");
       a_builder.CloseIf();
       a_builder.CloseFunction();
@@ -91,6 +92,7 @@ namespace Veltelio.Postprocessor.Dom.Tests
         "  } else if (x != 2) {",
         "    res += AdvancedResponse();",
         "  } else {",
+        "    res += Go({ a: 1 });",
         "    return x;",
         "  }",
         "  return res;",
@@ -109,6 +111,7 @@ namespace Veltelio.Postprocessor.Dom.Tests
         "  ElseIf x <> 2 Then",
         "    F = F + AdvancedResponse",
         "  Else",
+        "    F = F + Go({ a: 1 })",
         "    F = x",
         "    Exit Function",
         "  End If",
